@@ -20,9 +20,9 @@ public static class Program {
 		return scene;
 	}
 
-	public static void Step (GameObject[] scene, bool pressE) {
+	public static void Step (GameObject[] scene, bool pressE, bool fixedStep = true) {
 		if (pressE) Input.keysDown.Add(KeyCode.E);
-		foreach (GameObject obj in scene) obj.SendMessage("FixedUpdate");
+		if (fixedStep) foreach (GameObject obj in scene) obj.SendMessage("FixedUpdate");
 		foreach (GameObject obj in scene) obj.SendMessage("Update");
 		Input.keysDown.Clear();
 	}
@@ -30,7 +30,6 @@ public static class Program {
 	public static void Main () {
 		Time.fixedDeltaTime = Time.deltaTime = 0.02f;
 		GameObject[] scene = Build();
-		Console.WriteLine("E starts the cycles, Ctrl+C quits.");
 		for (int step = 0; ; step++) {
 			bool pressE = false;
 			while (Console.KeyAvailable) pressE |= Console.ReadKey(true).Key == ConsoleKey.E;

@@ -16,6 +16,9 @@ public class clawControl : MonoBehaviour {
 	void Start () {
 		myHinge = obj.GetComponent<HingeJoint>();
 	}
+	void Update () {
+		if (Input.GetKeyDown(KeyCode.E)) isDown = true;
+	}
 	void FixedUpdate(){
 		if (Input.GetKeyDown(KeyCode.E)) {
 			isDown = true;

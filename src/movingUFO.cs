@@ -16,6 +16,10 @@ public class movingUFO : MonoBehaviour {
 		rb = GetComponent<Rigidbody> ();
 	}
 
+	void Update () {
+		if (Input.GetKeyDown(KeyCode.E)) isDown = true;
+	}
+
 	void FixedUpdate () {
 		
 		// Each step starts kinematic with rotation frozen, so the body only moves during the timed

@@ -10,9 +10,10 @@ public class ScriptTests {
 		return Program.Build();
 	}
 
-	// Runs the given seconds of steps, with E held in the first.
+	// Runs the given seconds of steps, after a frame with E and no fixed step.
 	static void Run (GameObject[] scene, float seconds, bool pressE = false) {
-		for (int i = 0; i < Math.Round(seconds / Time.fixedDeltaTime); i++) Program.Step(scene, pressE && i == 0);
+		if (pressE) Program.Step(scene, true, false);
+		for (int i = 0; i < Math.Round(seconds / Time.fixedDeltaTime); i++) Program.Step(scene, false);
 	}
 
 	[Fact]
